@@ -17,7 +17,7 @@ public class MyAds : MonoBehaviour {
     {
         if(closeads==true)
         {
-            Color kk = GUI.backgroundColor;
+            Color previousBackgroundColor = GUI.backgroundColor;
             GUI.backgroundColor = Color.clear;
             // The image spans from 3/10 to 4/5 of the height, meeting the button row below. For
             // example, height 1000 gives 300 to 800.
@@ -27,7 +27,7 @@ public class MyAds : MonoBehaviour {
             }
 
             // Restored so the buttons below keep their normal background.
-            GUI.backgroundColor = kk;
+            GUI.backgroundColor = previousBackgroundColor;
 
             GUI.skin = MYSKIN;
             if (GUI.Button(new Rect(0, Screen.height - (Screen.height / 5), Screen.width / 2, Screen.height / 5), new GUIContent("DOWNLOAD THIS GAME")))
