@@ -90,18 +90,18 @@ public class MyWheel : MonoBehaviour {
             }
             // This is an unsigned angle from straight up, 0..180. The side of the centre picks the
             // direction.
-            float egimx = Vector2.Angle(Vector2.up, dokunmaPozisyonu - direksiyonMerkez);
+            float direksiyonYeniEgim = Vector2.Angle(Vector2.up, dokunmaPozisyonu - direksiyonMerkez);
 
             // Within 20 px of the centre the angle is unstable, so turning is skipped.
             if (Vector2.Distance(dokunmaPozisyonu, direksiyonMerkez) > 20)
             {
                 if (dokunmaPozisyonu.x > direksiyonMerkez.x)
                 {
-                    direksiyonEgim -= (egimx - direksiyonEskiEgim);
+                    direksiyonEgim -= (direksiyonYeniEgim - direksiyonEskiEgim);
                 }
                 else
                 {
-                    direksiyonEgim += (egimx - direksiyonEskiEgim);
+                    direksiyonEgim += (direksiyonYeniEgim - direksiyonEskiEgim);
                 }
             }
 
@@ -115,7 +115,7 @@ public class MyWheel : MonoBehaviour {
             }
 
             // This is stored even inside the dead zone, so leaving it causes no jump.
-            direksiyonEskiEgim = egimx;
+            direksiyonEskiEgim = direksiyonYeniEgim;
         }
         else 
         {

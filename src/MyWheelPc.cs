@@ -72,18 +72,18 @@ public class MyWheelPc : MonoBehaviour {
             Vector2 dokunmaPozisyonu = Input.mousePosition;
             // This is an unsigned angle from straight up, 0..180. The side of the centre picks the
             // direction below, so crossing the top or bottom stays continuous.
-            float egimx = Vector2.Angle(Vector2.up, dokunmaPozisyonu - direksiyonMerkez);
+            float direksiyonYeniEgim = Vector2.Angle(Vector2.up, dokunmaPozisyonu - direksiyonMerkez);
 
             // Close to the centre the angle jumps wildly, so no turning is applied within 20 px.
             if (Vector2.Distance(dokunmaPozisyonu, direksiyonMerkez) > 20)
             {
                 if (dokunmaPozisyonu.x > direksiyonMerkez.x)
                 {
-                    direksiyonEgim -= (egimx - direksiyonEskiEgim);
+                    direksiyonEgim -= (direksiyonYeniEgim - direksiyonEskiEgim);
                 }
                 else
                 {
-                    direksiyonEgim += (egimx - direksiyonEskiEgim);
+                    direksiyonEgim += (direksiyonYeniEgim - direksiyonEskiEgim);
                 }
             }
 
@@ -98,7 +98,7 @@ public class MyWheelPc : MonoBehaviour {
             }
 
             // This is stored even inside the dead zone, so leaving it causes no jump.
-            direksiyonEskiEgim = egimx;
+            direksiyonEskiEgim = direksiyonYeniEgim;
             
             if (Input.GetMouseButtonUp(0))
             {
